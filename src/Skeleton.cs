@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// No behaviour; Start and Update are empty.
+/// </summary>
+public class Skeleton : MonoBehaviour
+{
+	// Use this for initialization
+	void Start ()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+}
