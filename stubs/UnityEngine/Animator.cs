@@ -23,10 +23,6 @@ namespace UnityEngine {
 			states[state].Add(new ClipEvent { time = time, function = function, argument = argument });
 		}
 
-		public object this[string parameter] {
-			get { return parameters.ContainsKey(parameter) ? parameters[parameter] : null; }
-		}
-
 		public void SetTrigger(string name) {
 			parameters[name] = true;
 			Enter(name);
