@@ -110,10 +110,11 @@ public static class Program {
 		}
 
 		GameObject me = null;
+		var menuHuman = Object.FindObjectOfType<Human>();
 		if (Constants.Instance && Constants.Instance.Player)
 			me = Constants.Instance.Player;
-		else if (Object.FindObjectOfType<Human>())
-			me = Object.FindObjectOfType<Human>().gameObject;
+		else if (menuHuman)
+			me = menuHuman.gameObject;
 		if (!me)
 			return;
 		float x = me.transform.position.x;
