@@ -20,6 +20,7 @@ public class Actor : MonoBehaviour {
 
 	public void Move(float x, float y){
 		pos.x += x;
+		pos.y += y;
 
 		// Snaps to a 1/PIXEL_SIZE grid. With 100, an x of 1.234 is shown at 1.23.
 		transform.position = new Vector3(Mathf.RoundToInt(pos.x * PIXEL_SIZE) / PIXEL_SIZE , Mathf.RoundToInt(pos.y * PIXEL_SIZE) / PIXEL_SIZE , pos.z);

@@ -86,13 +86,15 @@ public class GenerateSpookyWorld : MonoBehaviour {
 
 		// The count is floor(u1 * u2 * h * h) + 1, so at least one always spawns and low counts
 		// are more likely. With h 3 there are 1 to 10.
-		for (int i = 0;i <= Mathf.FloorToInt(Random.value * _humanSpawn * Random.value * _humanSpawn);i ++){
+		int humans = Mathf.FloorToInt(Random.value * _humanSpawn * Random.value * _humanSpawn);
+		for (int i = 0;i <= humans;i ++){
 			var humanPos = new Vector3(Random.Range(end,start),0,Random.Range(-0.05f,0.05f));
 			var human = Instantiate(Constants.Instance._Human,humanPos,Quaternion.identity) as GameObject;
 			human.SetActive(true);
 		}
 		
-		for (int i = 0;i <= Mathf.FloorToInt(Random.value * _enemySpawn * Random.value * _enemySpawn);i ++){
+		int enemies = Mathf.FloorToInt(Random.value * _enemySpawn * Random.value * _enemySpawn);
+		for (int i = 0;i <= enemies;i ++){
 			var enemyPos = new Vector3(Random.Range(end,start),0,Random.Range(-0.05f,0.05f));
 			var enemy = Instantiate(Constants.Instance._Knight,enemyPos,Quaternion.identity) as GameObject;
 			enemy.SetActive(true);

@@ -126,6 +126,7 @@ public class PlayerController : MonoBehaviour {
 						enabled = false;
 						hiddenSkellington.GiveAchievement();
 						Destroy (skin, 0.3f);
+						break;
 					}
 				}
 			}

@@ -13,13 +13,15 @@ public class SkeletonAI : MonoBehaviour {
 	public float maxTime;
 	public float stayChance;
 	float startX;
+	int spookedAdded;
 	bool enabled = true;
 
 	void Start(){
 		startX = transform.position.x;
 		// Each skeleton adds PlayerLove + 1 to Spooked when it starts. For example, with
-		// PlayerLove 2 it adds 3.
-		Constants.Instance.Spooked += Constants.Instance.PlayerLove + 1;
+		// PlayerLove 2 it adds 3. Damaged takes the same amount back.
+		spookedAdded = Constants.Instance.PlayerLove + 1;
+		Constants.Instance.Spooked += spookedAdded;
 	}
 	
 	
@@ -27,11 +29,11 @@ public class SkeletonAI : MonoBehaviour {
 		if (!enabled) {
 			return;
 		}
-		// Cleared first so a second hit cannot take 3 off Spooked again.
+		// Cleared first so a second hit cannot take its points off Spooked again.
 		enabled = false;
 		GetComponent<ChangeSkin> ().StartChangeSkin (0, null);
 		gameObject.SendMessage ("Remove");
-		Constants.Instance.Spooked -= 3;
+		Constants.Instance.Spooked -= spookedAdded;
 		Constants.Instance.Task = "Protect the skeletons";
 	}
 

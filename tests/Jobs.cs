@@ -117,7 +117,7 @@ public class Jobs : Play {
 		Assert.Contains("Protect the skeletons", shown);
 		Assert.All(skeletons, s => Assert.False(Shown(s)));
 		Assert.Equal(2, Visible("SkinPile").Length);
-		Assert.Equal(20 + 2 - 6 + 2, Game.Spooked);
+		Assert.Equal(20 + 2 - 2 + 2, Game.Spooked);
 	}
 
 	[Fact]
