@@ -28,7 +28,7 @@ public class KnightScript : MonoBehaviour {
 		if (!enabled)
 			return;
 		enabled = false;
-		GetComponent<ChangeSkin> ().StartChangeSkin (2, null);
+		GetComponent<ChangeSkin> ().StartChangeSkin (Constants.HUMAN, null);
 		gameObject.SendMessage ("Remove");
 	}
 

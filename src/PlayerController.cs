@@ -46,7 +46,7 @@ public class PlayerController : MonoBehaviour {
 			return;
 		}
 		enabled = false;
-		GetComponent<ChangeSkin> ().StartChangeSkin (0, null);
+		GetComponent<ChangeSkin> ().StartChangeSkin (Constants.NONE, null);
 		gameObject.SendMessage ("Remove");
 		Constants.STATE = Constants.GameState.EndGame;
 		// Cleared so a following XTan finds no player and goes back to Start.

@@ -31,7 +31,7 @@ public class SkeletonAI : MonoBehaviour {
 		}
 		// Cleared first so a second hit cannot take its points off Spooked again.
 		enabled = false;
-		GetComponent<ChangeSkin> ().StartChangeSkin (0, null);
+		GetComponent<ChangeSkin> ().StartChangeSkin (Constants.NONE, null);
 		gameObject.SendMessage ("Remove");
 		Constants.Instance.Spooked -= spookedAdded;
 		Constants.Instance.Task = "Protect the skeletons";

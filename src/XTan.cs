@@ -128,7 +128,7 @@ public class XTan : MonoBehaviour {
 			Constants.Instance.HaremSize -=1 ;
 		}
 		
-		GetComponent<ChangeSkin> ().StartChangeSkin (1, null);
+		GetComponent<ChangeSkin> ().StartChangeSkin (Constants.SKELETON, null);
 		gameObject.SendMessage ("Remove");
 	}
 
