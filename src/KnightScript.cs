@@ -56,7 +56,6 @@ public class KnightScript : MonoBehaviour {
 		}
 
 
-		var gos = GameObject.FindGameObjectsWithTag (_LookingAfter);
 		GameObject closest = null;
 		float distance = float.MaxValue;
 		var position = transform.position;
