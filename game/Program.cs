@@ -121,7 +121,7 @@ public static class Program {
 		var near = Engine.Objects.Where(o => o != me && o.activeInHierarchy && (o.GetComponent<Spookable>() || o.tag == "SKIN")
 				&& o.GetComponent<SpriteRenderer>().enabled && Mathf.Abs(o.transform.position.x - x) <= 5f)
 			.OrderBy(o => o.transform.position.x)
-			.Select(o => o.name + " " + (o.transform.position.x - x).ToString("+0.00;-0.00", CultureInfo.InvariantCulture)).ToList();
+			.Select(o => o.name + " " + (o.transform.position.x - x).ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture)).ToList();
 		var camera = Object.FindObjectOfType<TrackPlayer>();
 		Console.WriteLine(me.name + " at " + x.ToString("0.00", CultureInfo.InvariantCulture)
 			+ " facing " + (me.transform.rotation.eulerAngles.y > 90f ? "left" : "right")
